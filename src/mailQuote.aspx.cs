@@ -1,0 +1,140 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using EvreTix.Model;
+using EvreTix.BLL;
+using EvreTix.Common;
+
+public partial class MIS_Target_mailQuote : System.Web.UI.Page
+{
+    B_MailSet bll = new B_MailSet();
+    M_MailSet model = new M_MailSet();
+    B_User buser = new B_User();
+    B_MailInfo bminfo = new B_MailInfo();
+    private int Eid;
+    protected System.Net.Mail.SmtpClient smtpClient;
+    protected System.Net.Sockets.TcpClient tcpClient;
+    protected System.Net.Sockets.NetworkStream networkStream;
+    protected System.IO.StreamReader streamReader;
+    protected System.IO.StreamWriter streamWriter;
+    protected jmail.POP3Class popClient;
+    protected jmail.Message messageMail;
+    protected jmail.Attachments attachments;
+    protected jmail.Attachment attachment;
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        buser.CheckIsLogin("/Mis/Target/");
+        Eid = EvreTix.SQLDAL.DataConvert.CLng(Request["id"]);
+        M_UserInfo muser = buser.GetLogin();
+        if (!IsPostBack)
+        {
+            DataTable dc = bminfo.Sel("UserID=" + muser.UserID, "");
+            if (dc != null)
+            {
+                tbxMailboxInfo.Text = dc.Rows.Count.ToString();
+                Page_list(dc);
+            }
+        }
+    }
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        string pids = ProID.Value;
+        string ID = string.Empty; ;
+        if (!string.IsNullOrEmpty(Request["types"]) && Request["types"] == "8")
+        {
+            if (!string.IsNullOrEmpty(Request["ID"]))
+            {
+                ID = Request["id"].ToString();
+            }
+            if (!string.IsNullOrEmpty(pids))
+            {
+                SqlParameter[] ss ={ new SqlParameter("MID", ID), new SqlParameter("ID", pids) };
+                bminfo.Update("MID=@MID", "ID=@PlanID", ss);
+                if (!string.IsNullOrEmpty(Request["ParentID"]))
+                {
+                    Response.Write("<script> window.Patent.location.reload(); </script>");
+                }
+                else
+                {
+                    Response.Write("<script>window.Patent.location.reload();</script>");
+                }
+            }
+        }
+
+    }
+    public void Page_list(DataTable Cll)
+    {
+        int currentPageIndex;
+        int currentPage = 0;
+        if (Request.Form["DropDownList1"] != null)
+        {
+            currentPage = System.Convert.ToInt32(Request.Form["DropDownList1"]);
+        }
+        else
+        {
+            currentPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
+        }
+        currentPageIndex = currentPage;
+        if (currentPageIndex <= 0)
+        {
+            currentPageIndex = 1;
+        }
+        PagedDataSource objPds = new PagedDataSource();
+        objPds.DataSource = Cll.DefaultView;
+        objPds.AllowPaging = true;
+        objPds.PageSize = 10;
+        objPds.CurrentPageIndex = currentPageIndex - 1;
+        this.Repeater1.DataSource = objPds;
+        this.Repeater1.DataBind();
+        this.Allnum.Text = Cll.DefaultView.Count.ToString();
+        int Count = objPds.PageCount;
+        int cPageIndex = objPds.CurrentPageIndex;
+        int cPrevPage = currentPageIndex - 1;
+        int cNextPage = currentPageIndex + 1;
+        int countpage = Count;
+        if (Count <= currentPageIndex)
+        {
+            cNextPage = Count;
+            this.Downpage.Enabled = false;
+        }
+        else
+        {
+            this.Downpage.Enabled = true;
+        }
+
+        if (cPrevPage <= 0)
+        {
+            cPrevPage = 0;
+            this.Nextpage.Enabled = false;
+        }
+        else
+        {
+            this.Nextpage.Enabled = true;
+        }
+        string qID = HttpUtility.UrlEncode(Request["id"]);
+        string qTypes = HttpUtility.UrlEncode(Request["types"]);
+        this.Toppage.Text = "<a href=?Currentpage=0&id=" + qID + "&types=" + qTypes + ">首页</a>";
+        this.Nextpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + cPrevPage.ToString() + ">上一页</a>";
+        this.Downpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + cNextPage.ToString() + ">下一页</a>";
+        this.Endpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + " &Currentpage=" + countpage.ToString() + ">尾页</a>";
+        this.Nowpage.Text = currentPageIndex.ToString();
+        this.PageSize.Text = Count.ToString();
+        this.pagess.Text = objPds.PageSize.ToString();
+
+        if (!this.Page.IsPostBack)
+        {
+            int i;
+            for (i = 1; i <= Count; i++)
+            {
+                this.DropDownList1.Items.Add(i.ToString());
+            }
+        }
+    }
+
+}

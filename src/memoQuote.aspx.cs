@@ -1,0 +1,126 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using EvreTix.Model;
+using EvreTix.BLL;
+using EvreTix.Common;
+
+public partial class MIS_Target_memoQuote : System.Web.UI.Page
+{
+    B_MisInfo bll = new B_MisInfo();
+    M_MisInfo model = new M_MisInfo();
+    DataTable dt = new DataTable();
+    B_User buser = new B_User();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        buser.CheckIsLogin("/MIS/AddMemo.aspx");
+        M_UserInfo mu = buser.GetLogin();
+        QTitle.Text = "备忘";
+        if (!IsPostBack)
+        {
+            SqlParameter[] ss ={ new SqlParameter("Inputer", mu.UserName), new SqlParameter("Type", Request["types"]) };
+            dt = bll.Sel("Inputer=@Inputer And Type=@Type", "", ss);
+            Page_list(dt);
+        }
+        if (!string.IsNullOrEmpty(Request["ID"]))
+        {
+            HiddenField1.Value = Server.HtmlEncode(Request["ID"]);
+        }
+    }
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        string pids = ProID.Value;
+        if (!string.IsNullOrEmpty(Request["types"]) && Request["types"] == "4")
+        {
+            string ID = Request["id"];
+            if (!string.IsNullOrEmpty(pids))
+            {
+                SqlParameter[] ss ={ new SqlParameter("MID", HiddenField1.Value), new SqlParameter("ID", DataConverter.CLng(pids)) };
+                bll.Update("MID=@MID", "ID=@ID", ss);
+                if (!string.IsNullOrEmpty(Request["ParentID"]))
+                {
+                    Response.Write("<script> location.href='Default.aspx?ID=" + Server.HtmlEncode(Request["ParentID"]) + "';</script>");
+                }
+                else
+                {
+                    Response.Write("<script> location.href='Default.aspx?ID=" + HttpUtility.JavaScriptStringEncode(ID) + "';</script>");
+                }
+            }
+        }
+    }
+
+    public void Page_list(DataTable Cll)
+    {
+        int currentPageIndex;
+        int currentPage = 0;
+        if (Request.Form["DropDownList1"] != null)
+        {
+            currentPage = System.Convert.ToInt32(Request.Form["DropDownList1"]);
+        }
+        else
+        {
+            currentPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
+        }
+        currentPageIndex = currentPage;
+        if (currentPageIndex <= 0)
+        {
+            currentPageIndex = 1;
+        }
+        PagedDataSource objPds = new PagedDataSource();
+        objPds.DataSource = Cll.DefaultView;
+        objPds.AllowPaging = true;
+        objPds.PageSize = 10;
+        objPds.CurrentPageIndex = currentPageIndex - 1;
+        this.Repeater1.DataSource = objPds;
+        this.Repeater1.DataBind();
+        this.Allnum.Text = Cll.DefaultView.Count.ToString();
+        int Count = objPds.PageCount;
+        int cPageIndex = objPds.CurrentPageIndex;
+        int cPrevPage = currentPageIndex - 1;
+        int cNextPage = currentPageIndex + 1;
+        int countpage = Count;
+        if (Count <= currentPageIndex)
+        {
+            cNextPage = Count;
+            this.Downpage.Enabled = false;
+        }
+        else
+        {
+            this.Downpage.Enabled = true;
+        }
+
+        if (cPrevPage <= 0)
+        {
+            cPrevPage = 0;
+            this.Nextpage.Enabled = false;
+        }
+        else
+        {
+            this.Nextpage.Enabled = true;
+        }
+        string qID = HttpUtility.UrlEncode(Request["ID"]);
+        string qTypes = HttpUtility.UrlEncode(Request["types"]);
+        this.Toppage.Text = "<a href=?Currentpage=0&ID=" + qID + "&types=" + qTypes + ">首页</a>";
+        this.Nextpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + cPrevPage.ToString() + ">上一页</a>";
+        this.Downpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + cNextPage.ToString() + ">下一页</a>";
+        this.Endpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + countpage.ToString() + ">尾页</a>";
+        this.Nowpage.Text = currentPageIndex.ToString();
+        this.PageSize.Text = Count.ToString();
+        this.pagess.Text = objPds.PageSize.ToString();
+
+        if (!this.Page.IsPostBack)
+        {
+            int i;
+            for (i = 1; i <= Count; i++)
+            {
+                this.DropDownList1.Items.Add(i.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using EvreTix.Model;
+using EvreTix.BLL;
+using EvreTix.Common;
+
+public partial class MIS_Target_planQuote : System.Web.UI.Page
+{
+    B_MisPlan bll = new B_MisPlan();
+    M_MisPlan model = new M_MisPlan();
+    DataTable dt = new DataTable();
+    B_User buser = new B_User();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        buser.CheckIsLogin("/MIS/Plan/");
+        M_UserInfo mu = buser.GetLogin();
+        QTitle.Text = "计划";
+        if (!IsPostBack)
+        {
+            dt = bll.Sel("Inputer='" + (mu.UserName ?? "").Replace("'", "''") + "'", "");
+            Page_list(dt);
+        }
+        if ( EvreTix.Common.function.IsNumeric(Request["ID"]))
+        {
+            HiddenField1.Value = Request["ID"];
+        }
+    }
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        string pids = ProID.Value;
+        if (!string.IsNullOrEmpty(Request["types"]) && Request["types"] == "5")
+        {
+            string id = Request["id"];
+            if (!string.IsNullOrEmpty(pids))
+            {
+                SqlParameter[] ss ={ new SqlParameter("MID", HiddenField1.Value), new SqlParameter("ID", DataConverter.CLng(pids)) };
+                bll.Update("MID=@MID", "ID=@ID", ss);
+                if (!string.IsNullOrEmpty(Request["ParentID"]))
+                {
+                    Response.Write("<script> window.opener.location.reload(); </script>");
+                }
+                else
+                {
+                    Response.Write("<script>window.opener.location.reload();</script>");
+                }
+            }
+        }
+    }
+
+    public void Page_list(DataTable Cll)
+    {
+        int currentPageIndex;
+        int currentPage = 0;
+        if (Request.Form["DropDownList1"] != null)
+        {
+            currentPage = System.Convert.ToInt32(Request.Form["DropDownList1"]);
+        }
+        else
+        {
+            currentPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
+        }
+        currentPageIndex = currentPage;
+        if (currentPageIndex <= 0)
+        {
+            currentPageIndex = 1;
+        }
+        PagedDataSource objPds = new PagedDataSource();
+        objPds.DataSource = Cll.DefaultView;
+        objPds.AllowPaging = true;
+        objPds.PageSize = 10;
+        objPds.CurrentPageIndex = currentPageIndex - 1;
+        this.Repeater1.DataSource = objPds;
+        this.Repeater1.DataBind();
+        this.Allnum.Text = Cll.DefaultView.Count.ToString();
+        int Count = objPds.PageCount;
+        int cPageIndex = objPds.CurrentPageIndex;
+        int cPrevPage = currentPageIndex - 1;
+        int cNextPage = currentPageIndex + 1;
+        int countpage = Count;
+        if (Count <= currentPageIndex)
+        {
+            cNextPage = Count;
+            this.Downpage.Enabled = false;
+        }
+        else
+        {
+            this.Downpage.Enabled = true;
+        }
+
+        if (cPrevPage <= 0)
+        {
+            cPrevPage = 0;
+            this.Nextpage.Enabled = false;
+        }
+        else
+        {
+            this.Nextpage.Enabled = true;
+        }
+        string qID = HttpUtility.UrlEncode(Request["ID"]);
+        string qTypes = HttpUtility.UrlEncode(Request["types"]);
+        this.Toppage.Text = "<a href=?Currentpage=0&ID=" + qID + "&types=" + qTypes + ">首页</a>";
+        this.Nextpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + cPrevPage.ToString() + ">上一页</a>";
+        this.Downpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + cNextPage.ToString() + ">下一页</a>";
+        this.Endpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + countpage.ToString() + ">尾页</a>";
+        this.Nowpage.Text = currentPageIndex.ToString();
+        this.PageSize.Text = Count.ToString();
+        this.pagess.Text = objPds.PageSize.ToString();
+
+        if (!this.Page.IsPostBack)
+        {
+            int i;
+            for (i = 1; i <= Count; i++)
+            {
+                this.DropDownList1.Items.Add(i.ToString());
+            }
+        }
+    }
+
+}
