@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="planList.aspx.cs" Inherits="MIS_Target_planList" %>
+<!DOCTYPE html>
+<html>
+<body>
+<form id="form1" runat="server">
+<asp:Repeater ID="Repeater3" runat="server">
+<ItemTemplate><div><%# Eval("ID") %> <%# Eval("Title") %></div></ItemTemplate>
+</asp:Repeater>
+</form>
+</body>
+</html>
