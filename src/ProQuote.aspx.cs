@@ -36,8 +36,7 @@ public partial class MIS_Project_ProQuote : System.Web.UI.Page
                 if (bll != null)
                 {
                     dt = bll.Sel("IsSystem=0 ", "ID desc");
-                    Repeater1.DataSource = dt;
-                    Repeater1.DataBind();
+                    Page_list(dt);
                 }
             }
         }

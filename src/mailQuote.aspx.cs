@@ -30,7 +30,7 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         buser.CheckIsLogin("/Mis/Target/");
-        Eid = EvreTix.SQLDAL.DataConvert.CLng(Request["id"]);
+        Eid = DataConverter.CLng(Request["id"]);
         M_UserInfo muser = buser.GetLogin();
         if (!IsPostBack)
         {
@@ -55,14 +55,14 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
             if (!string.IsNullOrEmpty(pids))
             {
                 SqlParameter[] ss ={ new SqlParameter("MID", ID), new SqlParameter("ID", pids) };
-                bminfo.Update("MID=@MID", "ID=@PlanID", ss);
+                bminfo.Update("MID=@MID", "ID=@ID", ss);
                 if (!string.IsNullOrEmpty(Request["ParentID"]))
                 {
-                    Response.Write("<script> window.Patent.location.reload(); </script>");
+                    Response.Write("<script> window.parent.location.reload(); </script>");
                 }
                 else
                 {
-                    Response.Write("<script>window.Patent.location.reload();</script>");
+                    Response.Write("<script>window.parent.location.reload();</script>");
                 }
             }
         }
