@@ -16,6 +16,7 @@ error_log stderr;
 events {}
 http {
     access_log off;
+    charset utf-8;
     server {
         listen 127.0.0.1:$port;
         root $root;
