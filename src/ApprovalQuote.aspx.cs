@@ -102,7 +102,7 @@ public partial class MIS_Target_ApprovalQuote : System.Web.UI.Page
             if (!string.IsNullOrEmpty(QID))
             {
                 SqlParameter pm = new SqlParameter("PID", HiddenField1.Value);
-                Bma.Update("PID=@PID", "ID=" + DataConverter.CLng(QID) + "", pm);
+                Bma.Update("PID=@PID", "ID=" + DataConverter.CLng(QID) + " And Inputer=@Inputer", pm, new SqlParameter("Inputer", buser.GetLogin().UserName));
                 if (!string.IsNullOrEmpty(Request["ParentID"]))
                 {
                     Response.Write("<script>alert('操作成功');location.href='Default.aspx?ID=" + HttpUtility.JavaScriptStringEncode(Request["ParentID"]) + "';</script>");

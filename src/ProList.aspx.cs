@@ -22,7 +22,7 @@ public partial class MIS_Target_ProList : System.Web.UI.Page
                 if (!string.IsNullOrEmpty(Request["id"]))
                 {
                     id = DataConverter.CLng(Request["id"]);
-                    dt = bll.Sel("TargetID like '%" + id + "%' And IsSystem=0 ","ID desc");
+                    dt = bll.Sel("(TargetID='" + id + "' Or TargetID like '" + id + "|%' Or TargetID like '%|" + id + "' Or TargetID like '%|" + id + "|%') And IsSystem=0 ","ID desc");
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         Repeater3.DataSource = dt;

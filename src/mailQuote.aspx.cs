@@ -54,8 +54,8 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
             }
             if (!string.IsNullOrEmpty(pids))
             {
-                SqlParameter[] ss ={ new SqlParameter("MID", ID), new SqlParameter("ID", pids) };
-                bminfo.Update("MID=@MID", "ID=@ID", ss);
+                SqlParameter[] ss ={ new SqlParameter("MID", ID), new SqlParameter("ID", pids), new SqlParameter("UserID", buser.GetLogin().UserID) };
+                bminfo.Update("MID=@MID", "ID=@ID And UserID=@UserID", ss);
                 if (!string.IsNullOrEmpty(Request["ParentID"]))
                 {
                     Response.Write("<script> window.parent.location.reload(); </script>");
@@ -122,7 +122,7 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
         this.Toppage.Text = "<a href=?Currentpage=0&id=" + qID + "&types=" + qTypes + ">首页</a>";
         this.Nextpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + cPrevPage.ToString() + ">上一页</a>";
         this.Downpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + cNextPage.ToString() + ">下一页</a>";
-        this.Endpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + " &Currentpage=" + countpage.ToString() + ">尾页</a>";
+        this.Endpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + countpage.ToString() + ">尾页</a>";
         this.Nowpage.Text = currentPageIndex.ToString();
         this.PageSize.Text = Count.ToString();
         this.pagess.Text = objPds.PageSize.ToString();

@@ -41,8 +41,8 @@ public partial class MIS_Target_memoQuote : System.Web.UI.Page
             string ID = Request["id"];
             if (!string.IsNullOrEmpty(pids))
             {
-                SqlParameter[] ss ={ new SqlParameter("MID", HiddenField1.Value), new SqlParameter("ID", DataConverter.CLng(pids)) };
-                bll.Update("MID=@MID", "ID=@ID", ss);
+                SqlParameter[] ss ={ new SqlParameter("MID", HiddenField1.Value), new SqlParameter("ID", DataConverter.CLng(pids)), new SqlParameter("Inputer", buser.GetLogin().UserName) };
+                bll.Update("MID=@MID", "ID=@ID And Inputer=@Inputer", ss);
                 if (!string.IsNullOrEmpty(Request["ParentID"]))
                 {
                     Response.Write("<script> location.href='Default.aspx?ID=" + Server.HtmlEncode(Request["ParentID"]) + "';</script>");

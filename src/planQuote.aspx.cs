@@ -40,8 +40,8 @@ public partial class MIS_Target_planQuote : System.Web.UI.Page
             string id = Request["id"];
             if (!string.IsNullOrEmpty(pids))
             {
-                SqlParameter[] ss ={ new SqlParameter("MID", HiddenField1.Value), new SqlParameter("ID", DataConverter.CLng(pids)) };
-                bll.Update("MID=@MID", "ID=@ID", ss);
+                SqlParameter[] ss ={ new SqlParameter("MID", HiddenField1.Value), new SqlParameter("ID", DataConverter.CLng(pids)), new SqlParameter("Inputer", buser.GetLogin().UserName) };
+                bll.Update("MID=@MID", "ID=@ID And Inputer=@Inputer", ss);
                 if (!string.IsNullOrEmpty(Request["ParentID"]))
                 {
                     Response.Write("<script> window.opener.location.reload(); </script>");

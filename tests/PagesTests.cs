@@ -32,7 +32,7 @@ public class PagesTests : IClassFixture<Site>
     }
 
     [Theory]
-    [InlineData("ProList.aspx?types=7&id=1", "项目一", "分页项目", "系统项目")]
+    [InlineData("ProList.aspx?types=7&id=1", "项目一", "目标11项目", "系统项目")]
     [InlineData("ApprovalList.aspx?id=1", "审批二", "他人审批", "他人审批")]
     [InlineData("mailList.aspx?id=1", "邮件一", "邮件二", "他人邮件")]
     [InlineData("memoList.aspx?types=4&id=1", "备忘一", "备忘二", "类型5备忘")]
@@ -57,6 +57,17 @@ public class PagesTests : IClassFixture<Site>
         Assert.Contains(script, await site.Post(site.Client, url, "ProID", item, "Button1", "引用"));
         Assert.Equal(linked, site.Sql(sql));
         Assert.Contains(title, await site.Client.GetStringAsync(list));
+    }
+
+    [Theory]
+    [InlineData("ApprovalQuote.aspx?types=9&ID=4&ParentID=4", "4", "SELECT PID FROM MisApproval WHERE ID=4")]
+    [InlineData("mailQuote.aspx?types=8&id=6", "4", "SELECT MID FROM MailInfo WHERE ID=4")]
+    [InlineData("memoQuote.aspx?types=4&ID=7", "5", "SELECT MID FROM MisInfo WHERE ID=5")]
+    [InlineData("planQuote.aspx?types=5&ID=8", "4", "SELECT MID FROM MisPlan WHERE ID=4")]
+    public async Task QuotePageLeavesAnotherUsersItemAlone(string url, string item, string sql)
+    {
+        await site.Post(site.Client, url, "ProID", item, "Button1", "引用");
+        Assert.Equal("1", site.Sql(sql));
     }
 
     [Fact]

@@ -39,12 +39,13 @@ public class Site : IDisposable
             if (i == 240) throw new TimeoutException("the site did not start");
             Thread.Sleep(500);
         }
-        // rows that no list of target 1 may show, and projects enough for a second page
-        Sql("INSERT INTO Projects (Title, TargetID, IsSystem) VALUES ('系统项目', '1', 1);"
+        // rows that no list of target 1 may show, other users' items, and projects enough for a second page
+        Sql("INSERT INTO Projects (Title, TargetID, IsSystem) VALUES ('系统项目', '1', 1), ('目标11项目', '11', 0);"
             + "INSERT INTO MisApproval (Title, Inputer, PID) VALUES ('他人审批', 'other', 1);"
             + "INSERT INTO MailInfo (Title, MID, UserID) VALUES ('他人邮件', 1, 2);"
-            + "INSERT INTO MisInfo (Title, MID, Type, Inputer) VALUES ('类型5备忘', 1, 5, 'admin');"
-            + "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 13) INSERT INTO Projects (Title) SELECT '分页项目' FROM n;");
+            + "INSERT INTO MisInfo (Title, MID, Type, Inputer) VALUES ('类型5备忘', 1, 5, 'admin'), ('他人备忘', 1, 4, 'other');"
+            + "INSERT INTO MisPlan (Title, MID, Inputer) VALUES ('他人计划', 1, 'other');"
+            + "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 12) INSERT INTO Projects (Title) SELECT '分页项目' FROM n;");
         string signedIn = Post(Client, "Login.aspx?ReturnUrl=%2fDefault.aspx%3fID%3d1", "TxtUserName", "admin", "TxtPassword", "admin888", "Button1", "登录").Result;
         if (!signedIn.Contains("ProList.aspx")) throw new Exception("the seeded user could not sign in");
     }
