@@ -44,16 +44,14 @@ public partial class MIS_Project_ProQuote : System.Web.UI.Page
     public void Page_list(DataTable Cll)
     {
         int CurrentPage;
-        int pageNumler = 0;
         if (Request.Form["DropDownList1"] != null)
         {
-            pageNumler = Convert.ToInt32(Request.Form["DropDownList1"]);
+            CurrentPage = Convert.ToInt32(Request.Form["DropDownList1"]);
         }
         else
         {
-            pageNumler = Convert.ToInt32(Request.QueryString["CurrentPage"]);
+            CurrentPage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
-        CurrentPage = pageNumler;
         if (CurrentPage <= 0)
         {
             CurrentPage = 1;
@@ -67,10 +65,8 @@ public partial class MIS_Project_ProQuote : System.Web.UI.Page
         Repeater1.DataBind();
         Allnum.Text = Cll.DefaultView.Count.ToString();
         int pageCount = objPds1.PageCount;
-        int CurrentPageIndex = objPds1.CurrentPageIndex;
         int previous = CurrentPage - 1;
         int next = CurrentPage + 1;
-        int MaxPage = pageCount;
         if (pageCount <= CurrentPage)//禁用下一页
         {
             next = pageCount;
@@ -88,7 +84,7 @@ public partial class MIS_Project_ProQuote : System.Web.UI.Page
         Toppage.Text = "<a href=?Currentpage=0&Mid=" + id + ">首页</a>";
         Nextpage.Text = "<a href=?Mid=" + id + "&Currentpage=" + previous.ToString() + ">上一页</a>";
         Downpage.Text = "<a href=?Mid=" + id + "&Currentpage=" + next.ToString() + ">下一页</a>";
-        Endpage.Text = "<a href=?Mid=" + id + "&Currentpage=" + MaxPage.ToString() + ">尾页</a>";
+        Endpage.Text = "<a href=?Mid=" + id + "&Currentpage=" + pageCount.ToString() + ">尾页</a>";
         Nowpage.Text = CurrentPage.ToString();
         PageSize.Text = pageCount.ToString();
         pagess.Text = objPds1.PageSize.ToString();

@@ -45,7 +45,7 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
         string pids = ProID.Value;
-        string ID = string.Empty; ;
+        string ID = string.Empty;
         if (!string.IsNullOrEmpty(Request["types"]) && Request["types"] == "8")
         {
             if (!string.IsNullOrEmpty(Request["ID"]))
@@ -70,8 +70,7 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
     }
     public void Page_list(DataTable Cll)
     {
-        int currentPageIndex;
-        int currentPage = 0;
+        int currentPage;
         if (Request.Form["DropDownList1"] != null)
         {
             currentPage = System.Convert.ToInt32(Request.Form["DropDownList1"]);
@@ -80,25 +79,22 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
         {
             currentPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
-        currentPageIndex = currentPage;
-        if (currentPageIndex <= 0)
+        if (currentPage <= 0)
         {
-            currentPageIndex = 1;
+            currentPage = 1;
         }
         PagedDataSource objPds = new PagedDataSource();
         objPds.DataSource = Cll.DefaultView;
         objPds.AllowPaging = true;
         objPds.PageSize = 10;
-        objPds.CurrentPageIndex = currentPageIndex - 1;
+        objPds.CurrentPageIndex = currentPage - 1;
         this.Repeater1.DataSource = objPds;
         this.Repeater1.DataBind();
         this.Allnum.Text = Cll.DefaultView.Count.ToString();
         int Count = objPds.PageCount;
-        int cPageIndex = objPds.CurrentPageIndex;
-        int cPrevPage = currentPageIndex - 1;
-        int cNextPage = currentPageIndex + 1;
-        int countpage = Count;
-        if (Count <= currentPageIndex)
+        int cPrevPage = currentPage - 1;
+        int cNextPage = currentPage + 1;
+        if (Count <= currentPage)
         {
             cNextPage = Count;
             this.Downpage.Enabled = false;
@@ -122,15 +118,14 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
         this.Toppage.Text = "<a href=?Currentpage=0&id=" + qID + "&types=" + qTypes + ">首页</a>";
         this.Nextpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + cPrevPage.ToString() + ">上一页</a>";
         this.Downpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + cNextPage.ToString() + ">下一页</a>";
-        this.Endpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + countpage.ToString() + ">尾页</a>";
-        this.Nowpage.Text = currentPageIndex.ToString();
+        this.Endpage.Text = "<a href=?id=" + qID + "&types=" + qTypes + "&Currentpage=" + Count.ToString() + ">尾页</a>";
+        this.Nowpage.Text = currentPage.ToString();
         this.PageSize.Text = Count.ToString();
         this.pagess.Text = objPds.PageSize.ToString();
 
         if (!this.Page.IsPostBack)
         {
-            int i;
-            for (i = 1; i <= Count; i++)
+            for (int i = 1; i <= Count; i++)
             {
                 this.DropDownList1.Items.Add(i.ToString());
             }

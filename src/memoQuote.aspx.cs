@@ -57,8 +57,7 @@ public partial class MIS_Target_memoQuote : System.Web.UI.Page
 
     public void Page_list(DataTable Cll)
     {
-        int currentPageIndex;
-        int currentPage = 0;
+        int currentPage;
         if (Request.Form["DropDownList1"] != null)
         {
             currentPage = System.Convert.ToInt32(Request.Form["DropDownList1"]);
@@ -67,25 +66,22 @@ public partial class MIS_Target_memoQuote : System.Web.UI.Page
         {
             currentPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
-        currentPageIndex = currentPage;
-        if (currentPageIndex <= 0)
+        if (currentPage <= 0)
         {
-            currentPageIndex = 1;
+            currentPage = 1;
         }
         PagedDataSource objPds = new PagedDataSource();
         objPds.DataSource = Cll.DefaultView;
         objPds.AllowPaging = true;
         objPds.PageSize = 10;
-        objPds.CurrentPageIndex = currentPageIndex - 1;
+        objPds.CurrentPageIndex = currentPage - 1;
         this.Repeater1.DataSource = objPds;
         this.Repeater1.DataBind();
         this.Allnum.Text = Cll.DefaultView.Count.ToString();
         int Count = objPds.PageCount;
-        int cPageIndex = objPds.CurrentPageIndex;
-        int cPrevPage = currentPageIndex - 1;
-        int cNextPage = currentPageIndex + 1;
-        int countpage = Count;
-        if (Count <= currentPageIndex)
+        int cPrevPage = currentPage - 1;
+        int cNextPage = currentPage + 1;
+        if (Count <= currentPage)
         {
             cNextPage = Count;
             this.Downpage.Enabled = false;
@@ -109,15 +105,14 @@ public partial class MIS_Target_memoQuote : System.Web.UI.Page
         this.Toppage.Text = "<a href=?Currentpage=0&ID=" + qID + "&types=" + qTypes + ">首页</a>";
         this.Nextpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + cPrevPage.ToString() + ">上一页</a>";
         this.Downpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + cNextPage.ToString() + ">下一页</a>";
-        this.Endpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + countpage.ToString() + ">尾页</a>";
-        this.Nowpage.Text = currentPageIndex.ToString();
+        this.Endpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + Count.ToString() + ">尾页</a>";
+        this.Nowpage.Text = currentPage.ToString();
         this.PageSize.Text = Count.ToString();
         this.pagess.Text = objPds.PageSize.ToString();
 
         if (!this.Page.IsPostBack)
         {
-            int i;
-            for (i = 1; i <= Count; i++)
+            for (int i = 1; i <= Count; i++)
             {
                 this.DropDownList1.Items.Add(i.ToString());
             }
