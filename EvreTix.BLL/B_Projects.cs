@@ -12,7 +12,7 @@ namespace EvreTix.BLL
             return SqlHelper.Sel("Projects", where, order);
         }
         /// <summary>按ID取项目</summary>
-        public M_Projects SelectByType(int id)
+        public M_Projects SelectByID(int id)
         {
             M_Projects model = new M_Projects();
             DataTable dt = SqlHelper.Sel("Projects", "ID=@ID", "", new SqlParameter("ID", id));

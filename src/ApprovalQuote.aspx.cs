@@ -34,7 +34,7 @@ public partial class MIS_Target_ApprovalQuote : System.Web.UI.Page
             HiddenField1.Value = Request["ID"];
         }
     }
-    public void Page_list(DataTable Cll)
+    public void Page_list(DataTable table)
     {
         int CurrentPage;
         if (Request.Form["DropDownList1"] != null)
@@ -50,13 +50,13 @@ public partial class MIS_Target_ApprovalQuote : System.Web.UI.Page
             CurrentPage = 1;
         }
         PagedDataSource objPds1 = new PagedDataSource();
-        objPds1.DataSource = Cll.DefaultView;
+        objPds1.DataSource = table.DefaultView;
         objPds1.AllowPaging = true;
         objPds1.PageSize = 10;
         objPds1.CurrentPageIndex = CurrentPage - 1;
         Repeater1.DataSource = objPds1;
         Repeater1.DataBind();
-        Allnum.Text = Cll.DefaultView.Count.ToString();
+        Allnum.Text = table.DefaultView.Count.ToString();
         int pageCount = objPds1.PageCount;
         int previous = CurrentPage - 1;
         int next = CurrentPage + 1;

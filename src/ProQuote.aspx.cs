@@ -41,7 +41,7 @@ public partial class MIS_Project_ProQuote : System.Web.UI.Page
             }
         }
     }
-    public void Page_list(DataTable Cll)
+    public void Page_list(DataTable table)
     {
         int CurrentPage;
         if (Request.Form["DropDownList1"] != null)
@@ -57,13 +57,13 @@ public partial class MIS_Project_ProQuote : System.Web.UI.Page
             CurrentPage = 1;
         }
         PagedDataSource objPds1 = new PagedDataSource();
-        objPds1.DataSource = Cll.DefaultView;
+        objPds1.DataSource = table.DefaultView;
         objPds1.AllowPaging = true;
         objPds1.PageSize = 15;
         objPds1.CurrentPageIndex = CurrentPage - 1;
         Repeater1.DataSource = objPds1;
         Repeater1.DataBind();
-        Allnum.Text = Cll.DefaultView.Count.ToString();
+        Allnum.Text = table.DefaultView.Count.ToString();
         int pageCount = objPds1.PageCount;
         int previous = CurrentPage - 1;
         int next = CurrentPage + 1;
@@ -104,7 +104,7 @@ public partial class MIS_Project_ProQuote : System.Web.UI.Page
             string ProID = this.ProID.Value;
             if (!string.IsNullOrEmpty(ProID))
             {
-                mps = bll.SelectByType(EvreTix.Common.DataConverter.CLng(ProID));
+                mps = bll.SelectByID(EvreTix.Common.DataConverter.CLng(ProID));
                 if (mps.TargetID.ToString() == "")
                 {
                     HiddenField1.Value = QID;

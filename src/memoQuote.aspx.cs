@@ -55,7 +55,7 @@ public partial class MIS_Target_memoQuote : System.Web.UI.Page
         }
     }
 
-    public void Page_list(DataTable Cll)
+    public void Page_list(DataTable table)
     {
         int currentPage;
         if (Request.Form["DropDownList1"] != null)
@@ -71,19 +71,19 @@ public partial class MIS_Target_memoQuote : System.Web.UI.Page
             currentPage = 1;
         }
         PagedDataSource objPds = new PagedDataSource();
-        objPds.DataSource = Cll.DefaultView;
+        objPds.DataSource = table.DefaultView;
         objPds.AllowPaging = true;
         objPds.PageSize = 10;
         objPds.CurrentPageIndex = currentPage - 1;
         this.Repeater1.DataSource = objPds;
         this.Repeater1.DataBind();
-        this.Allnum.Text = Cll.DefaultView.Count.ToString();
-        int Count = objPds.PageCount;
+        this.Allnum.Text = table.DefaultView.Count.ToString();
+        int pageCount = objPds.PageCount;
         int cPrevPage = currentPage - 1;
         int cNextPage = currentPage + 1;
-        if (Count <= currentPage)
+        if (pageCount <= currentPage)
         {
-            cNextPage = Count;
+            cNextPage = pageCount;
             this.Downpage.Enabled = false;
         }
         else
@@ -105,14 +105,14 @@ public partial class MIS_Target_memoQuote : System.Web.UI.Page
         this.Toppage.Text = "<a href=?Currentpage=0&ID=" + qID + "&types=" + qTypes + ">首页</a>";
         this.Nextpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + cPrevPage.ToString() + ">上一页</a>";
         this.Downpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + cNextPage.ToString() + ">下一页</a>";
-        this.Endpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + Count.ToString() + ">尾页</a>";
+        this.Endpage.Text = "<a href=?ID=" + qID + "&types=" + qTypes + "&Currentpage=" + pageCount.ToString() + ">尾页</a>";
         this.Nowpage.Text = currentPage.ToString();
-        this.PageSize.Text = Count.ToString();
+        this.PageSize.Text = pageCount.ToString();
         this.pagess.Text = objPds.PageSize.ToString();
 
         if (!this.Page.IsPostBack)
         {
-            for (int i = 1; i <= Count; i++)
+            for (int i = 1; i <= pageCount; i++)
             {
                 this.DropDownList1.Items.Add(i.ToString());
             }
