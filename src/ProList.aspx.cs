@@ -17,7 +17,7 @@ public partial class MIS_Target_ProList : System.Web.UI.Page
         buser.CheckIsLogin();
         if (!IsPostBack)
         {
-            if (!string.IsNullOrEmpty(Request["types"]) && Request["types"].ToString() == "7")
+            if (!string.IsNullOrEmpty(Request["types"]) && Request["types"] == "7")
             {
                 if (!string.IsNullOrEmpty(Request["id"]))
                 {

@@ -105,7 +105,7 @@ public partial class MIS_Project_ProQuote : System.Web.UI.Page
             if (!string.IsNullOrEmpty(ProID))
             {
                 mps = bll.SelectByID(EvreTix.Common.DataConverter.CLng(ProID));
-                if (mps.TargetID.ToString() == "")
+                if (mps.TargetID == "")
                 {
                     HiddenField1.Value = QID;
                 }

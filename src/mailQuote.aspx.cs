@@ -50,7 +50,7 @@ public partial class MIS_Target_mailQuote : System.Web.UI.Page
         {
             if (!string.IsNullOrEmpty(Request["ID"]))
             {
-                ID = Request["id"].ToString();
+                ID = Request["id"];
             }
             if (!string.IsNullOrEmpty(pids))
             {
